@@ -14,35 +14,35 @@ namespace TelsaNia {
         public string AutoDir, ShotPath;
         public int ShotPage;
         bool un;
-        Label l = new Label { Left = 10, Top = 10, Width = 380 };
-        TextBox t = new TextBox { Left = 10, Top = 40, Width = 380 };
-        Button b = new Button { Left = 310, Top = 75 };
+        Label label = new Label { Left = 10, Top = 10, Width = 380 };
+        TextBox folder = new TextBox { Left = 10, Top = 40, Width = 380 };
+        Button button = new Button { Left = 310, Top = 75 };
 
         public MainForm(bool uninstall, string dir) {
             un = uninstall;
             Text = Brand.Name + (un ? " removal" : " setup");
             ClientSize = new Size(400, 110);
-            l.Text = (un ? "Remove " + Brand.Name + " from" : "Install " + Brand.Name + " into") + " this folder:";
-            t.Text = dir ?? Path.Combine(Environment.GetFolderPath(
+            label.Text = (un ? "Remove " + Brand.Name + " from" : "Install " + Brand.Name + " into") + " this folder:";
+            folder.Text = dir ?? Path.Combine(Environment.GetFolderPath(
                 Environment.SpecialFolder.LocalApplicationData), Brand.Name);
-            b.Text = un ? "Remove" : "Install";
-            b.Click += (s, e) => { if (t.Visible) Go(); else Close(); };
-            Controls.AddRange(new Control[] { l, t, b });
+            button.Text = un ? "Remove" : "Install";
+            button.Click += (s, e) => { if (folder.Visible) Go(); else Close(); };
+            Controls.AddRange(new Control[] { label, folder, button });
         }
 
         void Done() {
-            t.Visible = false;
-            l.Text = Brand.Name + (un ? " was removed from " : " is installed in ") + t.Text;
-            b.Text = "Close";
+            folder.Visible = false;
+            label.Text = Brand.Name + (un ? " was removed from " : " is installed in ") + folder.Text;
+            button.Text = "Close";
         }
 
         void Go() {
-            if (t.Text == "") { l.Text = "Please enter a folder."; return; }
-            if (un) Directory.Delete(t.Text, true);
+            if (folder.Text == "") { label.Text = "Please enter a folder."; return; }
+            if (un) Directory.Delete(folder.Text, true);
             else {
                 string src = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "files");
                 foreach (string f in Directory.GetFiles(src, "*", SearchOption.AllDirectories)) {
-                    string to = Path.Combine(t.Text, f.Substring(src.Length + 1));
+                    string to = Path.Combine(folder.Text, f.Substring(src.Length + 1));
                     Directory.CreateDirectory(Path.GetDirectoryName(to));
                     File.Copy(f, to, true);
                 }
@@ -52,7 +52,7 @@ namespace TelsaNia {
 
         protected override void OnShown(EventArgs e) {
             base.OnShown(e);
-            if (AutoDir != null) t.Text = AutoDir;
+            if (AutoDir != null) folder.Text = AutoDir;
             if (ShotPath != null) {
                 if (ShotPage == 1) Done();
                 Refresh(); Application.DoEvents();
